@@ -6,6 +6,24 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 	using System.Runtime.InteropServices;
 	using System.Xml.Serialization;
 
+	// Targets of the native callbacks, one for each entry of the callback table
+	internal unsafe delegate void InternalErrorOccurredHandler(Struct_ERROR* error);
+	internal unsafe delegate void InternalPercentageOccurredHandler(Struct_PERCENTAGE* percentage);
+	internal unsafe delegate void InternalVersionOccurredHandler(Struct_VERSION* version);
+	internal unsafe delegate void InternalBitTimingOccurredHandler(Struct_BS* bitTiming);
+	internal unsafe delegate void InternalNetworkNodeOccurredHandler(Struct_BU* networkNode);
+	internal unsafe delegate void InternalFrameOccurredHandler(Struct_BO* frame);
+	internal unsafe delegate void InternalSignalOccurredHandler(Struct_SG* signal);
+	internal unsafe delegate void InternalTxNetworkNodesOccurredHandler(Struct_BO_TX_BU* txNetworkNodes);
+	internal unsafe delegate void InternalCommentOccurredHandler(Struct_CM* comment);
+	internal unsafe delegate void InternalAttributeDefinitionOccurredHandler(Struct_BA_DEF* attributeDefinition);
+	internal unsafe delegate void InternalAttributeDefaultOccurredHandler(Struct_BA_DEF_DEF* attributeDefault);
+	internal unsafe delegate void InternalAttributeAssignmentOccurredHandler(Struct_BA* attributeAssignment);
+	internal unsafe delegate void InternalValueOccurredHandler(Struct_VAL* value);
+	internal unsafe delegate void InternalSignalTypeOccurredHandler(Struct_SIG_VALTYPE* signalType);
+	internal unsafe delegate void InternalSignalGroupOccurredHandler(Struct_SIG_GROUP* signalGroup);
+	internal unsafe delegate void InternalMultiSignalValuesOccurredHandler(Struct_SG_MUL_VAL* multiSignalValues);
+
 	/// <summary>
 	///Represents a DBC adapter to read DBC data.
 	///</summary>
@@ -110,18 +128,17 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 		}
 
 		/// <summary>
-		/// Each conversion reads the first 32-bit value behind the parameter. A value of zero
-		/// yields null instead of event data, so subscribers may receive a null argument.
+		/// Each conversion reads the struct pointer behind the parameter. A null pointer yields
+		/// null instead of event data, so subscribers may receive a null argument.
 		/// </summary>
 		private unsafe ErrorEventArgs ConvertError(Struct_ERROR** parameter)
 		{
 			ErrorEventArgs result;
 			try
 			{
-				// Zero is treated as no data; any non-zero value is passed on to the event
+				// A null pointer is treated as no data; any other pointer is passed on to the event
 				// arguments unchanged.
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new ErrorEventArgs(num) : null);
+				result = ((*parameter != null) ? new ErrorEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -134,7 +151,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 		}
 
 		/// <summary>
-		/// Same rules as the error conversion: zero gives null, and a failure is reported through
+		/// Same rules as the error conversion: a null pointer gives null, and a failure is reported through
 		/// ConversionFailed and gives null.
 		/// </summary>
 		private unsafe PercentageEventArgs ConvertPercentage(Struct_PERCENTAGE** parameter)
@@ -142,8 +159,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			PercentageEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new PercentageEventArgs(num) : null);
+				result = ((*parameter != null) ? new PercentageEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -154,7 +170,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 		}
 
 		/// <summary>
-		/// Same rules as the error conversion: zero gives null, and a failure gives null after
+		/// Same rules as the error conversion: a null pointer gives null, and a failure gives null after
 		/// ConversionFailed.
 		/// </summary>
 		private unsafe VersionEventArgs ConvertVersion(Struct_VERSION** parameter)
@@ -162,8 +178,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			VersionEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new VersionEventArgs(num) : null);
+				result = ((*parameter != null) ? new VersionEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -181,8 +196,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			BitTimingEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new BitTimingEventArgs(num) : null);
+				result = ((*parameter != null) ? new BitTimingEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -200,8 +214,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			NetworkNodeEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new NetworkNodeEventArgs(num) : null);
+				result = ((*parameter != null) ? new NetworkNodeEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -219,8 +232,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			FrameEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new FrameEventArgs(num) : null);
+				result = ((*parameter != null) ? new FrameEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -238,8 +250,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			SignalEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new SignalEventArgs(num) : null);
+				result = ((*parameter != null) ? new SignalEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -257,8 +268,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			TxNetworkNodesEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new TxNetworkNodesEventArgs(num) : null);
+				result = ((*parameter != null) ? new TxNetworkNodesEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -276,8 +286,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			CommentEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new CommentEventArgs(num) : null);
+				result = ((*parameter != null) ? new CommentEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -295,8 +304,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			AttributeDefinitionEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new AttributeDefinitionEventArgs(num) : null);
+				result = ((*parameter != null) ? new AttributeDefinitionEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -314,8 +322,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			AttributeDefaultEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new AttributeDefaultEventArgs(num) : null);
+				result = ((*parameter != null) ? new AttributeDefaultEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -333,8 +340,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			AttributeAssignmentEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new AttributeAssignmentEventArgs(num) : null);
+				result = ((*parameter != null) ? new AttributeAssignmentEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -352,8 +358,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			ValueEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new ValueEventArgs(num) : null);
+				result = ((*parameter != null) ? new ValueEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -371,8 +376,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			SignalTypeEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new SignalTypeEventArgs(num) : null);
+				result = ((*parameter != null) ? new SignalTypeEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -390,8 +394,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			SignalGroupEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new SignalGroupEventArgs(num) : null);
+				result = ((*parameter != null) ? new SignalGroupEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -409,8 +412,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 			MultiSignalValuesEventArgs result;
 			try
 			{
-				uint num = (uint)(*(int*)parameter);
-				result = ((num != 0u) ? new MultiSignalValuesEventArgs(num) : null);
+				result = ((*parameter != null) ? new MultiSignalValuesEventArgs(*parameter) : null);
 			}
 			catch (Exception thrownException)
 			{
@@ -418,6 +420,99 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 				result = null;
 			}
 			return result;
+		}
+
+		private unsafe void Callback_Error(Struct_ERROR* error)
+		{
+			this.raise_OnError(this, this.ConvertError(&error));
+		}
+
+		private unsafe void Callback_Percentage(Struct_PERCENTAGE* percentage)
+		{
+			this.raise_OnPercentage(this, this.ConvertPercentage(&percentage));
+		}
+
+		private unsafe void Callback_Version(Struct_VERSION* version)
+		{
+			this.raise_OnVersion(this, this.ConvertVersion(&version));
+		}
+
+		private unsafe void Callback_BitTiming(Struct_BS* bitTiming)
+		{
+			this.raise_OnBitTiming(this, this.ConvertBitTiming(&bitTiming));
+		}
+
+		private unsafe void Callback_NetworkNode(Struct_BU* networkNode)
+		{
+			this.raise_OnNetworkNode(this, this.ConvertNetworkNode(&networkNode));
+		}
+
+		private unsafe void Callback_Frame(Struct_BO* frame)
+		{
+			this.raise_OnFrame(this, this.ConvertFrame(&frame));
+		}
+
+		private unsafe void Callback_Signal(Struct_SG* signal)
+		{
+			this.raise_OnSignal(this, this.ConvertSignal(&signal));
+		}
+
+		private unsafe void Callback_TxNetworkNodes(Struct_BO_TX_BU* txNetworkNodes)
+		{
+			this.raise_OnTxNetworkNodes(this, this.ConvertTxNetworkNodes(&txNetworkNodes));
+		}
+
+		private unsafe void Callback_Comment(Struct_CM* comment)
+		{
+			this.raise_OnComment(this, this.ConvertComment(&comment));
+		}
+
+		private unsafe void Callback_AttributeDefinition(Struct_BA_DEF* attributeDefinition)
+		{
+			this.raise_OnAttributeDefinition(this, this.ConvertAttributeDefinition(&attributeDefinition));
+		}
+
+		private unsafe void Callback_AttributeDefault(Struct_BA_DEF_DEF* attributeDefault)
+		{
+			this.raise_OnAttributeDefault(this, this.ConvertAttributeDefault(&attributeDefault));
+		}
+
+		private unsafe void Callback_AttributeAssignment(Struct_BA* attributeAssignment)
+		{
+			this.raise_OnAttributeAssignment(this, this.ConvertAttributeAssignment(&attributeAssignment));
+		}
+
+		private unsafe void Callback_Value(Struct_VAL* value)
+		{
+			this.raise_OnValue(this, this.ConvertValue(&value));
+		}
+
+		private unsafe void Callback_SignalType(Struct_SIG_VALTYPE* signalType)
+		{
+			this.raise_OnSignalType(this, this.ConvertSignalType(&signalType));
+		}
+
+		private unsafe void Callback_SignalGroup(Struct_SIG_GROUP* signalGroup)
+		{
+			this.raise_OnSignalGroup(this, this.ConvertSignalGroup(&signalGroup));
+		}
+
+		private unsafe void Callback_MultiSignalValues(Struct_SG_MUL_VAL* multiSignalValues)
+		{
+			this.raise_OnMultiSignalValues(this, this.ConvertMultiSignalValues(&multiSignalValues));
+		}
+
+		/// <summary>
+		///Parses the DBC file and raises the events of its elements.
+		///</summary>
+		/// <param name="fileName">Path of the DBC file.</param>
+		/// <returns>The result code of the parser.</returns>
+		public unsafe DBC_PARSER_ERROR_CODES Parse(string fileName)
+		{
+			// a fresh zeroed table, so that only the events subscribed now are called back
+			Callbacks callBacks = new Callbacks();
+			this.RegisterCallBacks(&callBacks);
+			return Module1.Parse(fileName);
 		}
 
 		private unsafe void RegisterCallBacks(Callbacks* callBacks)
@@ -430,82 +525,82 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 				// subscribe before this runs; handlers added afterwards are not seen by the parser
 				// until the callbacks are registered again.
 				IntPtr functionPointerForDelegate = Marshal.GetFunctionPointerForDelegate(this.internalErrorOccurredHandler);
-				*(int*)callBacks = (int)functionPointerForDelegate.ToPointer();
+				((IntPtr*)callBacks)[0] = functionPointerForDelegate;
 			}
 			if (this.onPercentage != null && this.onPercentage.GetInvocationList() != null && this.onPercentage.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate2 = Marshal.GetFunctionPointerForDelegate(this.internalPercentageOccurredHandler);
-				*(int*)((byte*)callBacks + 4) = (int)functionPointerForDelegate2.ToPointer();
+				((IntPtr*)callBacks)[1] = functionPointerForDelegate2;
 			}
 			if (this.onVersion != null && this.onVersion.GetInvocationList() != null && this.onVersion.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate3 = Marshal.GetFunctionPointerForDelegate(this.internalVersionOccurredHandler);
-				*(int*)((byte*)callBacks + 8) = (int)functionPointerForDelegate3.ToPointer();
+				((IntPtr*)callBacks)[2] = functionPointerForDelegate3;
 			}
 			if (this.onBitTiming != null && this.onBitTiming.GetInvocationList() != null && this.onBitTiming.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate4 = Marshal.GetFunctionPointerForDelegate(this.internalBitTimingOccurredHandler);
-				*(int*)((byte*)callBacks + 16) = (int)functionPointerForDelegate4.ToPointer();
+				((IntPtr*)callBacks)[4] = functionPointerForDelegate4;
 			}
 			if (this.onNetworkNode != null && this.onNetworkNode.GetInvocationList() != null && this.onNetworkNode.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate5 = Marshal.GetFunctionPointerForDelegate(this.internalNetworkNodeOccurredHandler);
-				*(int*)((byte*)callBacks + 20) = (int)functionPointerForDelegate5.ToPointer();
+				((IntPtr*)callBacks)[5] = functionPointerForDelegate5;
 			}
 			if (this.onFrame != null && this.onFrame.GetInvocationList() != null && this.onFrame.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate6 = Marshal.GetFunctionPointerForDelegate(this.internalFrameOccurredHandler);
-				*(int*)((byte*)callBacks + 24) = (int)functionPointerForDelegate6.ToPointer();
+				((IntPtr*)callBacks)[6] = functionPointerForDelegate6;
 			}
 			if (this.onSignal != null && this.onSignal.GetInvocationList() != null && this.onSignal.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate7 = Marshal.GetFunctionPointerForDelegate(this.internalSignalOccurredHandler);
-				*(int*)((byte*)callBacks + 28) = (int)functionPointerForDelegate7.ToPointer();
+				((IntPtr*)callBacks)[7] = functionPointerForDelegate7;
 			}
 			if (this.onTxNetworkNodes != null && this.onTxNetworkNodes.GetInvocationList() != null && this.onTxNetworkNodes.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate8 = Marshal.GetFunctionPointerForDelegate(this.internalTxNetworkNodesOccurredHandler);
-				*(int*)((byte*)callBacks + 32) = (int)functionPointerForDelegate8.ToPointer();
+				((IntPtr*)callBacks)[8] = functionPointerForDelegate8;
 			}
 			if (this.onComment != null && this.onComment.GetInvocationList() != null && this.onComment.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate9 = Marshal.GetFunctionPointerForDelegate(this.internalCommentOccurredHandler);
-				*(int*)((byte*)callBacks + 44) = (int)functionPointerForDelegate9.ToPointer();
+				((IntPtr*)callBacks)[11] = functionPointerForDelegate9;
 			}
 			if (this.onAttributeDefinition != null && this.onAttributeDefinition.GetInvocationList() != null && this.onAttributeDefinition.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate10 = Marshal.GetFunctionPointerForDelegate(this.internalAttributeDefinitionOccurredHandler);
-				*(int*)((byte*)callBacks + 48) = (int)functionPointerForDelegate10.ToPointer();
+				((IntPtr*)callBacks)[12] = functionPointerForDelegate10;
 			}
 			if (this.onAttributeDefault != null && this.onAttributeDefault.GetInvocationList() != null && this.onAttributeDefault.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate11 = Marshal.GetFunctionPointerForDelegate(this.internalAttributeDefaultOccurredHandler);
-				*(int*)((byte*)callBacks + 56) = (int)functionPointerForDelegate11.ToPointer();
+				((IntPtr*)callBacks)[14] = functionPointerForDelegate11;
 			}
 			if (this.onAttributeAssignment != null && this.onAttributeAssignment.GetInvocationList() != null && this.onAttributeAssignment.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate12 = Marshal.GetFunctionPointerForDelegate(this.internalAttributeAssignmentOccurredHandler);
-				*(int*)((byte*)callBacks + 64) = (int)functionPointerForDelegate12.ToPointer();
+				((IntPtr*)callBacks)[16] = functionPointerForDelegate12;
 			}
 			if (this.onValue != null && this.onValue.GetInvocationList() != null && this.onValue.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate13 = Marshal.GetFunctionPointerForDelegate(this.internalValueOccurredHandler);
-				*(int*)((byte*)callBacks + 80) = (int)functionPointerForDelegate13.ToPointer();
+				((IntPtr*)callBacks)[20] = functionPointerForDelegate13;
 			}
 			if (this.onSignalType != null && this.onSignalType.GetInvocationList() != null && this.onSignalType.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate14 = Marshal.GetFunctionPointerForDelegate(this.internalSignalTypeOccurredHandler);
-				*(int*)((byte*)callBacks + 92) = (int)functionPointerForDelegate14.ToPointer();
+				((IntPtr*)callBacks)[23] = functionPointerForDelegate14;
 			}
 			if (this.onSignalGroup != null && this.onSignalGroup.GetInvocationList() != null && this.onSignalGroup.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate15 = Marshal.GetFunctionPointerForDelegate(this.internalSignalGroupOccurredHandler);
-				*(int*)((byte*)callBacks + 96) = (int)functionPointerForDelegate15.ToPointer();
+				((IntPtr*)callBacks)[24] = functionPointerForDelegate15;
 			}
 			if (this.onMultiSignalValues != null && this.onMultiSignalValues.GetInvocationList() != null && this.onMultiSignalValues.GetInvocationList().Length > 0)
 			{
 				IntPtr functionPointerForDelegate16 = Marshal.GetFunctionPointerForDelegate(this.internalMultiSignalValuesOccurredHandler);
-				*(int*)((byte*)callBacks + 100) = (int)functionPointerForDelegate16.ToPointer();
+				((IntPtr*)callBacks)[25] = functionPointerForDelegate16;
 			}
 			// The unused-callback flag is passed before the table is installed, so it is already
 			// in effect for the callbacks set on the next line.
@@ -567,7 +662,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 		public void raise_OnError(object sender, ErrorEventArgs eventargs)
 		{
 			// With no subscriber nothing is raised; the event argument may be null when the
-			// converted value was zero.
+			// struct pointer was null.
 			if (this.onError != null)
 			{
 				this.onError(sender, eventargs);

@@ -12,12 +12,13 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
         /// <summary> 
         /// Handles the identifier list by iterating over the array and creating a new list.
         /// </summary> 
-        /// <param name="identifierList">The identifier list.</param> 
+        /// <param name="identifierListPointer">The identifier list.</param> 
         /// <returns>The values as strings.</returns> 
-        public static unsafe ICollection<string> HandleIdentifierList(IDENTIFIER_LIST* identifierList)
+        public static unsafe ICollection<string> HandleIdentifierList(IntPtr identifierListPointer)
         {
             unsafe
             {
+                IDENTIFIER_LIST* identifierList = (IDENTIFIER_LIST*)identifierListPointer;
                 // Null is returned, not an empty list, when the list pointer or its identifier
                 // array is null, so callers can tell "no list" from "empty list".
                 ICollection<string> toReturn = null;
@@ -40,6 +41,16 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
 
                 return toReturn;
             }
+        }
+
+        /// <summary> 
+        /// Handles a native string.
+        /// </summary> 
+        /// <param name="text">Pointer to the null-terminated ANSI string.</param> 
+        /// <returns>The string, or null for a null pointer.</returns> 
+        public static unsafe string HandleString(void* text)
+        {
+            return Marshal.PtrToStringAnsi((IntPtr)text);
         }
     }
 }

@@ -1894,6 +1894,25 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
         ICollection<KeyValuePair<int, string>> valuePairs;
         #endregion
 
+        #region Constructor / Destructor
+        /// <summary>
+        /// Maps each value to its description. A value that appears twice throws, and the
+        /// conversion of the event reports it through ConversionFailed.
+        /// </summary>
+        public unsafe DBCValueList(Struct_VAL_PAIR* values, uint length)
+        {
+            // retrieve type of list
+            this.type = DBC_VALUE_LIST_TYPE.DBC_VL_PAIR;
+
+            // retrieve value pairs
+            Dictionary<int, string> pairs = new Dictionary<int, string>();
+            for (uint i = 0; i < length; i++)
+            {
+                pairs.Add(values[i].value, DBCParserAdapterHelper.HandleString(values[i].description));
+            }
+            this.valuePairs = pairs;
+        }
+
         #region Destructor Methods
         /// <summary> 
         /// Clean up unmanaged resources. 
@@ -1926,6 +1945,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+        #endregion
         #endregion
         #region Properties
         /// <summary>
@@ -1996,7 +2016,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
                 // then set to null rather than to an empty list, so consumers must check it for
                 // null before use.
                 if(valueLength != 0)
-                    this.valueList = new DBCValueList(valueLength);
+                    this.valueList = new DBCValueList(value->values, valueLength);
                 else
                     this.valueList = null;
             }
@@ -2394,6 +2414,33 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
         ICollection<DBCMinMaxULong> minMaxList;
         #endregion
 
+        #region Constructor / Destructor
+        /// <summary>
+        /// MinMaxList stays null when the pointer is null.
+        /// </summary>
+        public unsafe MultiSignalValuesEventArgs(Struct_SG_MUL_VAL* multiSignalValues)
+        {
+            // multiSignalValues structure must not be null
+            if (multiSignalValues != null)
+            {
+                // retrieve message ID
+                this.messageID = (uint)multiSignalValues->messageID;
+
+                // retrieve multiplexor switch
+                this.signalSource = DBCParserAdapterHelper.HandleString(multiSignalValues->multiplexorSwitch);
+
+                // retrieve multiplexed signal
+                this.signalDestination = DBCParserAdapterHelper.HandleString(multiSignalValues->multiplexedSignal);
+
+                // retrieve ranges of the multiplexor switch values
+                this.minMaxList = new List<DBCMinMaxULong>();
+                for (uint i = 0; i < multiSignalValues->numOfRanges; i++)
+                {
+                    this.minMaxList.Add(new DBCMinMaxULong(multiSignalValues->ranges[i].min, multiSignalValues->ranges[i].max));
+                }
+            }
+        }
+
         #region Destructor Methods
         /// <summary> 
         /// Clean up unmanaged resources. 
@@ -2426,6 +2473,7 @@ namespace torneTec.Common.BusData.ParserAdapter.DBC
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+        #endregion
         #endregion
         #region Properties
         /// <summary>
