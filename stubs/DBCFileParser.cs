@@ -164,14 +164,18 @@ internal unsafe class DBCFileParser
 
     private void ParseStatement(DBCToken head, (DBC_KEYWORD Keyword, int Slot, char End) statement)
     {
-        void* element = statement.Slot < 0 ? null : this.ParseElement(head.Text);
-        if (statement.End == ';')
+        void* element = null;
+        if (statement.Slot >= 0)
         {
-            this.Expect(";");
-        }
-        if (statement.Slot >= 0 && this.position < this.end)
-        {
-            throw this.Expected("the end of the line", this.tokens[this.position]);
+            element = this.ParseElement(head.Text);
+            if (statement.End == ';')
+            {
+                this.Expect(";");
+            }
+            if (this.position < this.end)
+            {
+                throw this.Expected("the end of the line", this.tokens[this.position]);
+            }
         }
         if (statement.Slot >= 0 && this.callbacks[statement.Slot] != IntPtr.Zero)
         {
