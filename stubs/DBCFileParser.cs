@@ -127,7 +127,7 @@ internal unsafe class DBCFileParser
     public DBC_PARSER_ERROR_CODES Parse(string text)
     {
         this.tokens = DBCFileParser.Tokenize(text);
-        this.lineCount = (uint)text.Split('\n').Length - (text.EndsWith('\n') ? 1u : 0u);
+        this.lineCount = text.Length == 0 ? 0u : (uint)text.Split('\n').Length - (text.EndsWith('\n') ? 1u : 0u);
         this.result = DBC_PARSER_ERROR_CODES.DBC_OK;
         this.position = 0;
         while (this.position < this.tokens.Count)
