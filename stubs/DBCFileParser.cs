@@ -265,7 +265,7 @@ internal unsafe class DBCFileParser
                 this.Expect(":");
                 signalGroup->signals = this.Names(null);
                 return signalGroup;
-            default:
+            default: // SG_MUL_VAL_, the last statement with an event
                 return this.ParseMultiSignalValues();
         }
     }
