@@ -396,8 +396,9 @@ internal unsafe class DBCFileParser
     private Struct_VAL* ParseValues()
     {
         Struct_VAL* value = this.Allocate<Struct_VAL>(1);
-        value->keyword = (int)(this.IsNext(DBCTokenKind.Number) ? DBC_KEYWORD.DBC_KW_VAL_SN : DBC_KEYWORD.DBC_KW_VAL_EVN);
-        if (value->keyword == (int)DBC_KEYWORD.DBC_KW_VAL_SN)
+        bool ofSignal = this.IsNext(DBCTokenKind.Number);
+        value->keyword = (int)(ofSignal ? DBC_KEYWORD.DBC_KW_VAL_SN : DBC_KEYWORD.DBC_KW_VAL_EVN);
+        if (ofSignal)
         {
             value->messageID = (uint)this.Integer("the frame id");
         }
