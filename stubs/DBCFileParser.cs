@@ -126,8 +126,7 @@ internal unsafe class DBCFileParser
     /// <returns>DBC_OK, or DBC_WARNING or DBC_ERROR after the worst message reported.</returns>
     public DBC_PARSER_ERROR_CODES Parse(string text)
     {
-        this.tokens = DBCFileParser.Tokenize(text);
-        this.lineCount = text.Length == 0 ? 0u : (uint)text.Split('\n').Length - (text.EndsWith('\n') ? 1u : 0u);
+        this.tokens = DBCFileParser.Tokenize(text, out this.lineCount);
         this.result = DBC_PARSER_ERROR_CODES.DBC_OK;
         this.position = 0;
         while (this.position < this.tokens.Count)
@@ -699,9 +698,9 @@ internal unsafe class DBCFileParser
 
     /// <summary>
     /// Splits a DBC text into tokens: names, numbers, strings, which may span lines, and single
-    /// symbols, so that "3-5" and "@1-" need no spaces.
+    /// symbols, so that "3-5" and "@1-" need no spaces. Gives the number of lines as well.
     /// </summary>
-    private static List<DBCToken> Tokenize(string text)
+    private static List<DBCToken> Tokenize(string text, out uint lineCount)
     {
         List<DBCToken> tokens = new List<DBCToken>();
         uint line = 1;
@@ -769,6 +768,7 @@ internal unsafe class DBCFileParser
             lastLine = line;
             tokens.Add(token);
         }
+        lineCount = text.Length == 0 ? 0u : line - (text.EndsWith('\n') ? 1u : 0u);
         return tokens;
     }
 
